@@ -47,8 +47,8 @@ public static class Program
 				thing.SendMessage("OnMouseUp");
 			}
 			else if (word[0] == "show") Console.WriteLine(Show(thing));
-			else if (GameObject.Find(word[2]) is GameObject other) thing.SendMessage("OnTriggerEnter", other.GetComponent<Collider>());
-			else Console.WriteLine("no such object: " + word[2]);
+			else if (GameObject.Find(word[2])?.GetComponent<Collider>() is Collider other) thing.SendMessage("OnTriggerEnter", other);
+			else Console.WriteLine("no object with a collider: " + word[2]);
 		}
 		catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
 		{

@@ -19,6 +19,7 @@ namespace UnityEngine
 		// At once: a component leaves its object, an object leaves the scene with its components.
 		public static void Destroy (Object thing)
 		{
+			if (thing == null) return;
 			thing.destroyed = true;
 			if (thing is Component part) part.gameObject.components.Remove(part);
 			if (thing is GameObject whole)

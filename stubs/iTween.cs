@@ -4,6 +4,7 @@
 // linear.
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
@@ -32,7 +33,7 @@ public class iTween : MonoBehaviour
 	public static void Pause (GameObject target) => Tweens(target).ForEach(t => t.paused = true);
 	public static void Resume (GameObject target) => Tweens(target).ForEach(t => t.paused = false);
 
-	static System.Collections.Generic.List<iTween> Tweens (GameObject target) => target.components.OfType<iTween>().ToList();
+	static List<iTween> Tweens (GameObject target) => target.components.OfType<iTween>().ToList();
 
 	// A new tween of a kind replaces the running one of that kind.
 	static void Add (GameObject target, string kind, Hashtable args)

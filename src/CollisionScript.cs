@@ -41,6 +41,7 @@ public class CollisionScript : MonoBehaviour {
 				// The sawdust emitter is moved to this tree's cut point before it plays.
 				GameObject.Find ("wp").transform.localPosition=new Vector2(2.99f,-1.38f);
 				GameObject.Find ("wp").GetComponent<ParticleSystem>().Play();
+				iTween.Pause (GameObject.Find ("wcutter"));
 				counter1 = counter1 + 1;
 				Debug.Log ("comeMachine1 value" + counter1);
 				
@@ -69,6 +70,7 @@ public class CollisionScript : MonoBehaviour {
 			if (other.gameObject.name == ("tree2")){
 				GameObject.Find ("wp").transform.localPosition=new Vector2(-0.28f,0.22f);
 				GameObject.Find ("wp").GetComponent<ParticleSystem>().Play();
+				iTween.Pause (GameObject.Find ("wcutter"));
 				Debug.Log ("vvv22");
 				counter2 = counter2 + 1;
 				Debug.Log ("comeMachine2 value" + counter2);

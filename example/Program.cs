@@ -82,8 +82,7 @@ public static class Program
 		return thing;
 	}
 
-	// D: what a draggable piece has.
-	static Type[] D (params Type[] more) => new[] { typeof(BoxCollider), typeof(tk2dSprite), typeof(TreeCuttingDrag) }.Concat(more).ToArray();
+	static Type[] Draggable (params Type[] more) => new[] { typeof(BoxCollider), typeof(tk2dSprite), typeof(TreeCuttingDrag) }.Concat(more).ToArray();
 
 	static void Hidden (string name, float x, float y) => Add(name, x, y, typeof(tk2dSprite)).GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
 
@@ -112,7 +111,7 @@ public static class Program
 	{
 		float[] x = { 2.99f, -0.28f, -3.17f }, y = { -1.38f, 0.22f, -1.27f };
 		Add("TreeCutting", 0, 0, typeof(TreeCutting));
-		Add("wcutter", 0, -3.2f, D(typeof(AudioSource), typeof(tk2dSpriteAnimator)));
+		Add("wcutter", 0, -3.2f, Draggable(typeof(AudioSource), typeof(tk2dSpriteAnimator)));
 		Under("wcutter", "collider", 0, -3.2f, typeof(CollisionScript), typeof(BoxCollider));
 		for (int i = 1; i <= 3; i++)
 		{
@@ -127,7 +126,7 @@ public static class Program
 	static void Level2 ()
 	{
 		Add("LoadTrees", 0, 0, typeof(LoadTrees));
-		for (int i = 1; i <= 3; i++) Add("wood" + i, 1.5f + i, -3.2f, D()).tag = "wood";
+		for (int i = 1; i <= 3; i++) Add("wood" + i, 1.5f + i, -3.2f, Draggable()).tag = "wood";
 		Add("truck", 0, 0);
 		Add("truckcollider", -0.84f, 0.54f, typeof(CollisionScript), typeof(BoxCollider));
 		Hidden("Arrow", -0.71f, 1.12f);
@@ -153,7 +152,7 @@ public static class Program
 		Add("WoodFitting", 0, 0, typeof(WoodFitting));
 		for (int i = 1; i <= 13; i++)
 		{
-			Add("wood" + i, i * 0.6f - 4.2f, -3.2f, D());
+			Add("wood" + i, i * 0.6f - 4.2f, -3.2f, Draggable());
 			Hidden("ws" + i, i * 0.6f - 4.2f, 1);
 		}
 		Hidden("Arrow", 0, 0);
@@ -163,15 +162,15 @@ public static class Program
 	static void Level5 ()
 	{
 		Add("HouseBuild", 0, 0, typeof(HouseBuild));
-		Add("tape", -4.5f, 2, D(typeof(tk2dSpriteAnimator)));
-		Add("pencil", -4.5f, 1, D());
-		Add("grinder", -4.5f, 0, D(typeof(AudioSource)));
+		Add("tape", -4.5f, 2, Draggable(typeof(tk2dSpriteAnimator)));
+		Add("pencil", -4.5f, 1, Draggable());
+		Add("grinder", -4.5f, 0, Draggable(typeof(AudioSource)));
 		Under("grinder", "grinder1", -4.3f, 0);
 		Add("wcp", 0, -1.5f, typeof(ParticleSystem));
 		Hidden("Arrow", 0, 0);
 		for (int i = 1; i <= 10; i++)
 		{
-			Add("item" + i, 4.5f, 3.5f - i * 0.6f, D());
+			Add("item" + i, 4.5f, 3.5f - i * 0.6f, Draggable());
 			Hidden("itemshadow" + i, i * 0.5f - 2.75f, 2.5f);
 		}
 	}

@@ -1,4 +1,4 @@
-// The jobs of shared/DESIGN.md, each through the example's commands as a player types them.
+// Each part of the game, through the example's commands as a player types them.
 using System;
 using System.Globalization;
 using System.IO;

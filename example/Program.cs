@@ -58,20 +58,20 @@ public static class Program
 
 	static float Number (string word) => float.Parse(word, CultureInfo.InvariantCulture);
 
-	static string F (float v) => (Math.Round(v, 2) + 0.0).ToString("0.00", CultureInfo.InvariantCulture);
+	static string Rounded (float v) => (Math.Round(v, 2) + 0.0).ToString("0.00", CultureInfo.InvariantCulture);
 
-	static string B (bool v) => v ? "1" : "0";
+	static string Bit (bool v) => v ? "1" : "0";
 
 	static string Show (GameObject thing)
 	{
 		Transform at = thing.transform;
-		string line = $"{thing.name} x={F(at.position.x)} y={F(at.position.y)} rot={F(at.localRotation.eulerAngles.z)} scale={F(at.localScale.x)}";
-		if (thing.GetComponent<tk2dSprite>() is tk2dSprite sprite) line += $" alpha={F(sprite.color.a)} order={sprite.SortingOrder}";
-		if (thing.GetComponent<AudioSource>() is AudioSource sound) line += " sound=" + B(sound.isPlaying);
-		if (thing.GetComponent<ParticleSystem>() is ParticleSystem particles) line += " particles=" + B(particles.isPlaying);
-		if (thing.GetComponent<tk2dSpriteAnimator>() is tk2dSpriteAnimator anim) line += " anim=" + B(anim.Playing);
-		if (thing.GetComponent<tk2dButton>() is tk2dButton button) line += " button=" + B(button.enabled);
-		return line + " drag=" + B(thing.GetComponent<TreeCuttingDrag>() != null) + " collider=" + B(thing.GetComponent<BoxCollider>()?.enabled == true);
+		string line = $"{thing.name} x={Rounded(at.position.x)} y={Rounded(at.position.y)} rot={Rounded(at.localRotation.eulerAngles.z)} scale={Rounded(at.localScale.x)}";
+		if (thing.GetComponent<tk2dSprite>() is tk2dSprite sprite) line += $" alpha={Rounded(sprite.color.a)} order={sprite.SortingOrder}";
+		if (thing.GetComponent<AudioSource>() is AudioSource sound) line += " sound=" + Bit(sound.isPlaying);
+		if (thing.GetComponent<ParticleSystem>() is ParticleSystem particles) line += " particles=" + Bit(particles.isPlaying);
+		if (thing.GetComponent<tk2dSpriteAnimator>() is tk2dSpriteAnimator anim) line += " anim=" + Bit(anim.Playing);
+		if (thing.GetComponent<tk2dButton>() is tk2dButton button) line += " button=" + Bit(button.enabled);
+		return line + " drag=" + Bit(thing.GetComponent<TreeCuttingDrag>() != null) + " collider=" + Bit(thing.GetComponent<BoxCollider>()?.enabled == true);
 	}
 
 	static GameObject Add (string name, float x, float y, params Type[] parts)
